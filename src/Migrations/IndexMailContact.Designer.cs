@@ -1,0 +1,28 @@
+namespace VallaLio.Business.Mailing.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class IndexMailContact : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(IndexMailContact));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201908060032016_IndexMailContact"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -56,8 +56,9 @@ namespace VallaLio.Business.Mailing.Migrations
                         Id = c.Int(nullable: false, identity: true),
                         To = c.String(maxLength: 255),
                         Data = c.String(),
-                        AppCode = c.Guid(nullable: false),
+                        AppCode = c.String(maxLength: 255),
                         Language = c.String(maxLength: 255),
+                        ConsumerId = c.Int(),
                     })
                 .PrimaryKey(t => t.Id)
                 .Index(t => t.To, name: "__IX_MailContact_To")
